@@ -19,7 +19,6 @@ public class Movete : MonoBehaviour {
 
 	
 	public void desmover(){
-		// Translating by zero leaves the position as it is.
-		tetasM.transform.Translate(0f,0f, 0f);
+		tetasM.transform.Translate(400f,0f, 0f);
 	}
 }

@@ -5,13 +5,11 @@ using UnityEngine;
 /// </summary>
 public class Sonidonu : MonoBehaviour {
 
-	/// <summary>
-	/// Never assigned in the code shown, so Start needs it set by other means.
-	/// </summary>
 	AudioSource m_MyAudioSource;
 
 	void Start () {
 		
+		m_MyAudioSource = GetComponent<AudioSource> ();
 		m_MyAudioSource.Stop ();
 
 	}

@@ -68,12 +68,13 @@ public class pociones : MonoBehaviour{
 		// The armature's animation names are the form numbers as text, for example "2".
 		anim.animation.Play(""+cambio,-1);
 
-		// After a reload into a changed form, hides the used potion and shows its antidote again.
+		// After a reload into a changed form, hides the used potion once Actualizar has shown the
+		// potions, and shows its antidote again.
 		if(cambio > 1){
 
-			poc[cambio-2].rtpoc.gameObject.SetActive(false);
-
 			Actualizar(cambio-2);
+
+			poc[cambio-2].rtpoc.gameObject.SetActive(false);
 
 			poc[cambio-2].antidoto.SetActive(true);
 
