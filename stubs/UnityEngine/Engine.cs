@@ -28,7 +28,7 @@ namespace UnityEngine
 			transform = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
 			Attach(transform);
 			Engine.all.Add(this);
-			foreach (var type in components.Where(t => t != typeof(RectTransform) && t != typeof(Transform)))
+			foreach (var type in components.Where(t => t != typeof(RectTransform)))
 				Attach((Component)Activator.CreateInstance(type));
 		}
 
