@@ -136,7 +136,7 @@ public class PotionScreen
 
 	public string Layout()
 	{
-		var lines = new List<string> { "character at " + At(character), "panel at " + At(panel.gameObject) + ", 300 x 600" };
+		var lines = new List<string> { "character at " + At(character), "panel at " + At(panel.gameObject) + FormattableString.Invariant($", {panel.rt.sizeDelta.x} x {panel.rt.sizeDelta.y}") };
 		for (int i = 0; i < 6; i++) lines.Add("bottle " + i + " at " + At(poci.poc[i].rtico.gameObject) + ", its antidote at " + At(antidotes[i]));
 		return string.Join(Environment.NewLine, lines);
 	}
