@@ -38,12 +38,9 @@ public class Obligado : MonoBehaviour
 	}
 
 	void Start () {
-
+		StartCoroutine(coroutineA());
 	}
 
 	void Update () {
-		// Runs every frame, so a new coroutine starts each frame and each one rebuilds the
-		// armature.
-		StartCoroutine(coroutineA());
 	}
 }

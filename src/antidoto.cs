@@ -35,12 +35,13 @@ public class antidoto : MonoBehaviour, IPointerEnterHandler,  IPointerExitHandle
 
 
 	/// <summary>
-	/// Fires on pointer release whether or not the pointer is still over it; intro is recorded but
-	/// not checked here.
+	/// Fires on pointer release, and acts only while intro shows the pointer is still over it.
 	/// </summary>
 	public void OnPointerUp(PointerEventData pointerEventData)
 
 	{
+
+		if(!intro) return;
 
 		// Hides itself first, then bumps the smoke counter, resets the potions and plays the
 		// change animation.

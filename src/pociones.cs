@@ -217,7 +217,7 @@ public class pociones : MonoBehaviour{
 
 				poc[sel].antidoto.SetActive(true);
 
-				hum.Mostrar(colorhumo[sel]);
+				hum.Mostrar(colorhumo[sel < 3 ? sel : 3]);
 
 				// Potions 0 to 2 select forms 2 to 4; any other bottle restores form 1.
 				if(sel < 3){
@@ -287,7 +287,7 @@ public class pociones : MonoBehaviour{
 	}
 
 	/// <summary>
-	/// Resets every bottle, mutes all six tracks and unmutes only the selected one; n is not read.
+	/// Resets every bottle, mutes all six tracks and unmutes only track n.
 	/// </summary>
 	public void Actualizar(int n){
 
@@ -303,10 +303,9 @@ public class pociones : MonoBehaviour{
 			audat[i].mute = true;
 		}
 
-		// From Start after a reload sel is -1, so no track plays.
-		if(sel != -1){
-			audat[sel].mute = false;
-			audat[sel].Play();
+		if(n != -1){
+			audat[n].mute = false;
+			audat[n].Play();
 			m_MyAudioSource.Play();
 		}
 

@@ -29,6 +29,7 @@ public class zona : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 		if(estado == 2){
 			anim.Play("pociones3");
 			tiempo = 0f;
+			arriba = false;
 		}
 
 	}
@@ -144,6 +145,8 @@ public class zona : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 		anim.Play("pocioness"+n);
 
 		estado = n;
+
+		arriba = n == 1;
 
 	}
 

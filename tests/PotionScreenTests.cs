@@ -37,6 +37,15 @@ public class PotionScreenTests : SceneTest
 	}
 
 	[Fact]
+	public void DroppingALaterBottleRestoresTheNormalForm()
+	{
+		Drag("80 120", "560 300");
+		Assert.Equal((-1, 1), (pociones.sel, pociones.cambio));
+		Assert.Equal(poci.colorhumo[3], poci.hum.img.color);
+		Assert.Equal(poci.poc[4].origen, poci.poc[4].rtpoc.anchoredPosition);
+	}
+
+	[Fact]
 	public void DroppingFarAwayOnlyReturnsTheBottle()
 	{
 		Run("move 80 480", "down", "move 400 100");
@@ -86,6 +95,12 @@ public class PotionScreenTests : SceneTest
 		Assert.Equal(1, zona.estado);
 		Run("wait 0.2", "reload");
 		Assert.Equal((2, "pociones3"), (zona.estado, screen.panel.anim.state));
+		Run("move 100 300", "wait 3.2");
+		Assert.Equal((2, "pocioness2"), (zona.estado, screen.panel.anim.state));
+		Run("wait 3.1");
+		Assert.True(screen.panel.tiempo <= 0f);
+		Run("move 120 300");
+		Assert.Equal((1, "pocioness1"), (zona.estado, screen.panel.anim.state));
 	}
 
 	[Fact]

@@ -171,10 +171,13 @@ public class ScriptTests : SceneTest
 		forced.contador = 0.5f;
 		forced.OnMouse = "ya";
 		forced.animacionn = forced.gameObject.AddComponent<UnityArmatureComponent>();
+		var loads = UnityFactory.factory.loaded.Count;
 		Frames(2);
 		Assert.Null(forced.animacionn.animation.lastAnimationName);
 		Frames(1);
 		Assert.Equal("ya", forced.animacionn.animation.lastAnimationName);
+		Frames(8);
+		Assert.Equal(loads + 1, UnityFactory.factory.loaded.Count);
 	}
 
 	[Fact]
