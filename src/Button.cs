@@ -35,8 +35,6 @@ public class Button : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 		// is built from it.
 		factory.LoadData(data, false,0.01f,1f);
 
-		var gameObject = this.gameObject;
-
 		this.animacionn = factory.BuildArmatureComponent(this.factory, null, null, null, gameObject, false);
 
 	}

@@ -30,8 +30,6 @@ public class Obligado : MonoBehaviour
 		factory.autoSearch = true;
 		factory.LoadData(data, false,0.01f,1f);
 
-		var gameObject = this.gameObject;
-
 		this.animacionn = factory.BuildArmatureComponent(this.factory, null, null, null, gameObject, false);
 
 		yield return new WaitForSeconds(contador);		

@@ -34,8 +34,6 @@ public class ResetAnimation : MonoBehaviour
 
 		
 
-		var gameObject = this.gameObject;
-
 		this.animacionn = factory.BuildArmatureComponent(this.factory, null, null, null, gameObject, false);
 
 

@@ -165,10 +165,7 @@ public class pociones : MonoBehaviour{
 			// Applies the pointer movement, scaled to canvas units, to the dragged bottle.
 			poc[sel].rtpoc.anchoredPosition += dt * sca2;
 
-			pant = pact;
-
-			// pant is replaced by the Pospa result right after being set, so the next movement is
-			// measured from that point.
+			// The next movement is measured from the point Pospa gives.
 			pant = Pospa();
 		}
 			
