@@ -20,7 +20,7 @@ public class Button : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 	public string OnMouse = "squat";
 	public string OnMousee = "squat";
 
-	private bool sas;
+	private bool animando;
 
 	void Start () {
 

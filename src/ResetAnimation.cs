@@ -20,7 +20,7 @@ public class ResetAnimation : MonoBehaviour
 	public string OnMouse = "squat";
 
 
-	private bool sas;
+	private bool animando;
 
 
 	void Start () {
@@ -44,12 +44,12 @@ public class ResetAnimation : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Raises sas for countUser seconds; the animacion argument is not used.
+	/// Raises animando for countUser seconds; the animacion argument is not used.
 	/// </summary>
 	public IEnumerator comenzarAnimacion(string animacion, float countUser)
 	{
-		sas = true;
+		animando = true;
 		yield return new WaitForSeconds(countUser);
-		sas = false;
+		animando = false;
 	}
 }

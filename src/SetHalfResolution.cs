@@ -8,8 +8,8 @@ public class SetHalfResolution : MonoBehaviour {
 
     [SerializeField]
     private float factor = 0.5f; // 1080 * 0.5 == 540
-    private int screeWidth;
-    private int screenHeingth;
+    private int screenWidth;
+    private int screenHeight;
 
     void Start() {
         Screen.SetResolution(
